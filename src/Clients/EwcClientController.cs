@@ -1,6 +1,7 @@
 using Zalvotia.Ics.Ewc.Clients.Dtos;
 using Zalvotia.Ics.Ewc.Clients;
 using Microsoft.AspNetCore.Mvc;
+using Volo.Abp;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

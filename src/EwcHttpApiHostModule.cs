@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+namespace Zalvotia.Ics.Ewc;
+
+[DependsOn(typeof(EwcHttpApiModule), typeof(EwcApplicationModule))]
+public class EwcHttpApiHostModule : AbpModule
+{
+}
