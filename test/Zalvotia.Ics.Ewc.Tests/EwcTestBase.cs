@@ -1,5 +1,6 @@
 using System.Net.Http.Json;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Zalvotia.Ics.Ewc.Tests;
@@ -7,8 +8,11 @@ namespace Zalvotia.Ics.Ewc.Tests;
 /// <summary>Each test runs the real host on a fresh SQLite file.</summary>
 public abstract class EwcTestBase : IDisposable
 {
-    protected readonly WebApplicationFactory<Program> Factory = new WebApplicationFactory<Program>().WithWebHostBuilder(builder =>
-        builder.UseSetting("ConnectionStrings:Default", $"Data Source={Path.GetTempPath()}ewc-{Guid.NewGuid():N}.db"));
+    private readonly string _database = $"{Path.GetTempPath()}ewc-{Guid.NewGuid():N}.db";
+    protected readonly WebApplicationFactory<Program> Factory;
+
+    protected EwcTestBase() => Factory = new WebApplicationFactory<Program>()
+        .WithWebHostBuilder(builder => builder.UseSetting("ConnectionStrings:Default", $"Data Source={_database}"));
 
     protected Task<T> Get<T>(string url) => Factory.CreateClient().GetFromJsonAsync<T>("/api/ewc/records/" + url);
 
@@ -25,5 +29,10 @@ public abstract class EwcTestBase : IDisposable
         dbContext.SaveChanges();
     }
 
-    public void Dispose() => Factory.Dispose();
+    public void Dispose()
+    {
+        Factory.Dispose();
+        SqliteConnection.ClearAllPools();
+        File.Delete(_database);
+    }
 }
